@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Store behaviour with no members.
+/// </summary>
+public class StoreScript : MonoBehaviour
+{
+}
