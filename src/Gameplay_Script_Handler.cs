@@ -525,7 +525,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 			{
 				if (PlayerPrefs.GetInt ("already_level_unlocked") == 4) {
 					PlayerPrefs.SetInt ("unlockLevel", 5);
-					PlayerPrefs.SetInt ("already_level_unlocked", 5);
+					PlayerPrefs.SetInt ("already_level_unlocked", 6);
 
 				}
 
@@ -632,6 +632,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		} 
 		else {
 			ShowNextStop ();
+			setArrow ();
 		}
 
 

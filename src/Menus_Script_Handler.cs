@@ -169,7 +169,7 @@ public class Menus_Script_Handler : MonoBehaviour, IinAppPurchaseEvents {
 	}
 
 
-	void onApplicationPause(bool isPaused) {
+	void OnApplicationPause(bool isPaused) {
 		TenlogixAds.onApplicationPause(isPaused);
 	}
 

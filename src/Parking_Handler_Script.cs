@@ -46,7 +46,7 @@ public class Parking_Handler_Script : MonoBehaviour {
 	    if (collider.gameObject.transform.tag.Equals("Plane")) {
 			parkingFill.GetComponent<Image> ().fillAmount = 1;
 			gamePlayHandler.GetComponent<Gameplay_Script_Handler> ().vehicleReached ();
-
+			return;
 		}
 		// Any collider whose root lacks Vehicle_Handler_Script throws here.
 		vehicleParent = collider.transform.root.GetComponent<Vehicle_Handler_Script>().currentVehicle;

@@ -170,7 +170,7 @@ public class SelteMexInitializer : PELDERIXNetworkHandlerDelegate
 	public override void NetworkCallSuccess(string data) {
 		MelrovikAds.init (data);
 	}
-    void onApplicationPause(bool isPaused)
+    void OnApplicationPause(bool isPaused)
     {
         MelrovikAds.onApplicationPause(isPaused);
     }
