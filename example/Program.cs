@@ -76,6 +76,9 @@ public static class Program
 			}
 		} catch (FormatException) {
 			Console.WriteLine("Not a number: " + rest);
+		} catch (Exception e) {
+			// As the engine does, a script's exception is logged and play goes on.
+			Console.WriteLine(e.GetType().Name + ": " + e.Message);
 		}
 	}
 

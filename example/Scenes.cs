@@ -172,7 +172,7 @@ public static class Scenes
 		vehicles.tankTruckCollider = Make("Small Collider", vehicles.truck);
 		vehicles.tankBigCollider = Make("Big Collider", vehicles.truck);
 		vehicles.tankTruckAnimation = Component<Animation>("Jack", vehicles.truck).gameObject;
-		vehicles.sampleTank = Make("Sample Tank", vehicles.truck);
+		vehicles.sampleTank = Make("Sample Tank", vehicles.truck, false);
 		vehicles.tank = Car("Tank", play.vehicleHandler);
 		vehicles.plane = Make("C130", play.vehicleHandler);
 		vehicles.plane.tag = "Plane";

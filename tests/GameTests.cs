@@ -150,6 +150,8 @@ public class GameTests : IDisposable
 		Assert.Equal("arrow_up", Get<Image>("Arrow Icon").sprite.name);
 		Assert.True(panel.bools["pop_down"]);
 		Assert.False(panel.bools["pop_up"]);
+		Run("click Arrow");
+		Assert.True(panel.bools["pop_up"]);
 	}
 
 	[Fact]
@@ -207,8 +209,8 @@ public class GameTests : IDisposable
 	public void M8_PauseResumeAndQuitReachTheSdk()
 	{
 		string log = Run("pause", "resume");
-		Assert.Contains("onApplicationPause(True)", log);
-		Assert.Contains("onApplicationPause(False)", log);
+		Assert.Equal(2, Count(log, "onApplicationPause(True)"));
+		Assert.Equal(2, Count(log, "onApplicationPause(False)"));
 		Console.SetIn(new StringReader("quit\n"));
 		Assert.Contains("onApplicationQuit()", Capture(Program.Main));
 	}
