@@ -95,10 +95,10 @@ public static class Program
 	static void Click(string name)
 	{
 		GameObject g = Find(name);
-		Button button = g?.GetComponent<Button>();
 		if (g == null) {
 			return;
 		}
+		Button button = g.GetComponent<Button>();
 		if (button == null || !button.interactable || !g.activeInHierarchy) {
 			Console.WriteLine(name + " can't be pressed");
 			return;
