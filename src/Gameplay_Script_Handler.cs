@@ -589,7 +589,8 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reloads within the same scene instead of loading a new one; level 5 is skipped as in Start.
+	/// Reloads within the same scene instead of loading a new one; level 5 is skipped as in Start,
+	/// and after level 10 the scene loads again at level 1.
 	/// </summary>
 	public void NextButtonPressed() {
 
@@ -599,6 +600,13 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 		currentLevelNumber++;
 		if (currentLevelNumber == 5) {
 			currentLevelNumber++;
+		}
+		if(currentLevelNumber>10)
+		{
+			// Each stop reports once a scene load, so level 1 starts over from a fresh load.
+			PlayerPrefs.SetInt ("ACT_CurrentLevel", 1);
+			SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
+			return;
 		}
 		PlayerPrefs.SetInt ("ACT_CurrentLevel", currentLevelNumber);
 

@@ -436,8 +436,9 @@ public class GameTests : IDisposable
 		Assert.Equal("Main_Menu", Engine.sceneName);
 		Drive(10);
 		Complete("Truck");
-		Run("click Next", "key escape", "click Restart");
+		Run("click Next", "wait 1", "click OK", "wait 0.3", "click Start Engine", "enter Stop_1 Cargo", "wait 3.5");
 		Assert.True(Active("Level_1"));
+		Assert.True(Active("Stop_2"));
 		Run("wait 1", "key escape", "click Main Menu", "click Play", "click Level 5");
 		Assert.True(Active("Level_6"));
 		Assert.False(Active("Level_5"));
