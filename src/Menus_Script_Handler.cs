@@ -87,16 +87,16 @@ public class Menus_Script_Handler : MonoBehaviour, IinAppPurchaseEvents {
 		if (movement_up_down==1) {
 
 			arrows.GetComponent<Image> ().transform.GetChild (0).gameObject.GetComponent<Image>().sprite = arrow_down;
-			(panel.GetComponent<Animator> () as Animator).SetBool ("pop_up", true);
-			(panel.GetComponent<Animator> () as Animator).SetBool ("pop_down", false);
+			panel.GetComponent<Animator> ().SetBool ("pop_up", true);
+			panel.GetComponent<Animator> ().SetBool ("pop_down", false);
 		}
 
 		if (movement_up_down==2) {
 
 			arrows.GetComponent<Image> ().transform.GetChild (0).gameObject.GetComponent<Image>().sprite = arrow_up;
 
-			(panel.GetComponent<Animator> () as Animator).SetBool ("pop_down", true);
-			(panel.GetComponent<Animator> () as Animator).SetBool ("pop_up", false);
+			panel.GetComponent<Animator> ().SetBool ("pop_down", true);
+			panel.GetComponent<Animator> ().SetBool ("pop_up", false);
 			movement_up_down = 0;
 		}
 	}
