@@ -671,7 +671,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 
 	public void switchCamera()
 	{
-		CameraRCC.GetComponent<RCC_Camera> ().ChangeCamera ();;
+		CameraRCC.GetComponent<RCC_Camera> ().ChangeCamera ();
 	}
 
 	/// <summary>
